@@ -1,0 +1,126 @@
+// Stand-in for the LeanTween plug-in: tweens run linearly on frames (easing is drawing, left out),
+// driven by the Update of a hidden object kept across scene loads.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public enum LeanTweenType { linear, easeOutBack, easeInBack, easeSpring, easeInOutCubic }
+
+public class LTDescr
+{
+	internal GameObject target;
+	internal float time, delay, passed;
+	internal bool pingPong, estimated;
+	internal Func<LTDescr, Action<float>> begin;
+	internal Action<float> apply;
+	internal Action onComplete;
+	internal object onUpdateParam;
+
+	public LTDescr setEase(LeanTweenType easeType) { return this; }
+	public LTDescr setLoopPingPong() { pingPong = true; return this; }
+	public LTDescr setUseEstimatedTime(bool useEstimatedTime) { estimated = useEstimatedTime; return this; }
+	public LTDescr setDelay(float delay) { this.delay = delay; return this; }
+	public LTDescr setOnComplete(Action onComplete) { this.onComplete = onComplete; return this; }
+	public LTDescr setOnUpdateParam(object onUpdateParam) { this.onUpdateParam = onUpdateParam; return this; }
+
+	// Advances the tween; true once it has finished.
+	internal bool Step(float dt)
+	{
+		if (delay > 0f) { delay -= dt; return false; }
+		if (apply == null) apply = begin(this);
+		passed += dt;
+		float cycle = pingPong ? passed % (2f * time) : passed;
+		float p = time <= 0f ? 1f : Math.Min(cycle <= time ? cycle / time : 2f - cycle / time, 1f);
+		apply(p);
+		if (pingPong || passed < time) return false;
+		if (onComplete != null) onComplete();
+		return true;
+	}
+}
+
+public class LeanTween : MonoBehaviour
+{
+	static LeanTween driver;
+	readonly List<LTDescr> tweens = new List<LTDescr>();
+	float lastRealtime;
+
+	static LTDescr add(GameObject gameObject, float time, Func<LTDescr, Action<float>> begin)
+	{
+		if (!driver)
+		{
+			var go = new GameObject("~LeanTween");
+			DontDestroyOnLoad(go);
+			driver = go.AddComponent<LeanTween>();
+			driver.lastRealtime = Time.realtimeSinceStartup;
+		}
+		var tween = new LTDescr { target = gameObject, time = time, begin = begin };
+		driver.tweens.Add(tween);
+		return tween;
+	}
+
+	static Vector3 lerp(Vector3 from, Vector3 to, float p) { return from + (to - from) * p; }
+
+	static Func<LTDescr, Action<float>> axis(Transform t, bool local, int index, float to)
+	{
+		return d =>
+		{
+			Vector3 from = local ? t.localPosition : t.position;
+			return p =>
+			{
+				Vector3 v = local ? t.localPosition : t.position;
+				float value = (index == 0 ? from.x : from.y) + ((to - (index == 0 ? from.x : from.y)) * p);
+				if (index == 0) v.x = value; else v.y = value;
+				if (local) t.localPosition = v; else t.position = v;
+			};
+		};
+	}
+
+	public static LTDescr moveLocalX(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, true, 0, to)); }
+	public static LTDescr moveLocalY(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, true, 1, to)); }
+	public static LTDescr moveX(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 0, to)); }
+	public static LTDescr moveY(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 1, to)); }
+
+	public static LTDescr move(GameObject gameObject, Vector3 to, float time)
+	{
+		Transform t = gameObject.transform;
+		return add(gameObject, time, d => { Vector3 from = t.position; return p => t.position = lerp(from, to, p); });
+	}
+
+	public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
+	{
+		Transform t = gameObject.transform;
+		return add(gameObject, time, d => { Vector3 from = t.localPosition; return p => t.localPosition = lerp(from, to, p); });
+	}
+
+	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
+	{
+		Transform t = gameObject.transform;
+		return add(gameObject, time, d => { Vector3 from = t.localScale; return p => t.localScale = lerp(from, to, p); });
+	}
+
+	public static LTDescr rotateLocal(GameObject gameObject, Vector3 to, float time)
+	{
+		Transform t = gameObject.transform;
+		return add(gameObject, time, d => { Vector3 from = t.localEulerAngles; return p => t.localEulerAngles = lerp(from, to, p); });
+	}
+
+	public static LTDescr value(GameObject gameObject, Action<float, object> callOnUpdate, float from, float to, float time)
+	{
+		return add(gameObject, time, d => p => callOnUpdate(from + (to - from) * p, d.onUpdateParam));
+	}
+
+	/// <summary>Stops every tween of the object where it stands, without completing it.</summary>
+	public static void cancel(GameObject gameObject)
+	{
+		if (driver) driver.tweens.RemoveAll(t => t.target == gameObject);
+	}
+
+	void Update()
+	{
+		float real = Time.realtimeSinceStartup - lastRealtime;
+		lastRealtime = Time.realtimeSinceStartup;
+		foreach (LTDescr tween in tweens.ToArray())
+			if (tweens.Contains(tween) && (!tween.target || tween.Step(tween.estimated ? real : Time.deltaTime)))
+				tweens.Remove(tween);
+	}
+}
