@@ -14,6 +14,8 @@ public class EnemyClassic1Script : EnemyScript {
 		
 		//Only to display in death screen stats
 		Constants.kill_count_classic1++;
+		
+		StartCoroutine("showParticles");
 	}
 	
 	IEnumerator showParticles(){

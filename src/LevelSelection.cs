@@ -28,41 +28,31 @@ public class LevelSelection : MonoBehaviour {
 		}
 		currentLevel=PreferenceManager.getLevelNumber();
 
-		// The grid shows twelve levels at a time; currentLevel%12-1 is the slot of the current
+		// The grid shows twelve levels at a time; (currentLevel-1)%12 is the slot of the current
 		// level on its page, so level 14 lands in slot 1 with slot 0 drawn as played.
 		for(int i=0;i<12;i++)
 		{
-			if(i<currentLevel%12-1){
+			if(i<(currentLevel-1)%12){
 				levels[i].collider.enabled=false;
 				levels[i].gameObject.GetComponent<tk2dSprite>().SetSprite(2);
 				levels[i].gameObject.GetComponentInChildren<TextMesh>().text=string.Empty;
 				LeanTween.cancel(levels[i]);
 			}
 
-			else if(i==currentLevel%12-1)
+			else if(i==(currentLevel-1)%12)
 			{
 				levels[i].collider.enabled=true;
 				levels[i].gameObject.GetComponent<tk2dSprite>().SetSprite(0);
 				levels[i].gameObject.GetComponentInChildren<TextMesh>().text=(currentLevel).ToString();
 				LeanTween.scale(levels[i].gameObject,new Vector3(1.2f,1.2f,1f),0.3f).setLoopPingPong();
 			}
-			else if(i> currentLevel%12-1)
+			else if(i> (currentLevel-1)%12)
 			{
 				levels[i].collider.enabled=false;
 				levels[i].gameObject.GetComponent<tk2dSprite>().SetSprite(5);
 				levels[i].gameObject.GetComponentInChildren<TextMesh>().text=string.Empty;
 				LeanTween.cancel(levels[i]);
 			}
-		}
-		// At a multiple of twelve, e.g. level 24, the slot formula gives -1, so every button falls
-		// into the locked branch and the last slot has to be set as current here.
-		if(currentLevel%12==0)
-		{
-			levels[11].collider.enabled=true;
-			levels[11].gameObject.GetComponent<tk2dSprite>().SetSprite(0);
-			Debug.Log("CurrentLevel"+currentLevel);
-			levels[11].gameObject.GetComponentInChildren<TextMesh>().text=(currentLevel).ToString();
-			LeanTween.scale(levels[11].gameObject,new Vector3(1.2f,1.2f,1f),0.3f).setLoopPingPong();
 		}
 	}
 	public void onBack()

@@ -332,7 +332,7 @@ public class MouseLook : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		while(Count < 5 )
 			{			
-								bullets[Count++].gameObject.SetActive(false);
+								bullets[Count++].gameObject.SetActive(true);
 								if(Count==5)
 									yield break;
 				// With the reload time of 2 seconds, each of the 5 bullet icons changes 0.4
@@ -413,9 +413,11 @@ public class MouseLook : MonoBehaviour
 			
 				isDown = true;
 				// Cleared before the shot so later frames of a held press cannot fire again until
-				// canFire is set back to true.
+				// enableFire sets canFire back to true 0.6 s later.
 				canFire=false;
+				StartCoroutine("enableFire");
 				Constants.Bullet_Fired++;
+				Constants.PlayerHasFired = true;
 				if(PreferenceManager.getSelectedGun()<5)
 				{
 					Methods.playSound(Constants.getAudioFromContainer("SniperShot"));

@@ -130,6 +130,8 @@ public class TutorialScript : MonoBehaviour {
 		}
 	}
 	void OnEnable(){
+		HudScript.OnShieldPressed += OnAirStrikePressed;
+		HudScript.OnRefillBtnPressed += OnRefillPressed;
 		Debug.Log("Begin" + Constants.BeginPressed);
 		if(Constants.BeginPressed && PreferenceManager.getGameTutorialShowin() && (Constants.Selected_Level == 1))
 		{
@@ -147,8 +149,11 @@ public class TutorialScript : MonoBehaviour {
 				Invoke("ShowWelcome1" , 2f);
 			}
 		}else if((Constants.Selected_Level == 5) && Constants.BeginPressed){
-			bg.SetActive(false);
-			Invoke("ShowWelcome2" , 2f);
+			if(!PreferenceManager.getLevel5TutorialShowin())
+			{
+				bg.SetActive(false);
+				Invoke("ShowWelcome2" , 2f);
+			}
 		}else if(Constants.Selected_Level == 1 && Constants.BeginPressed){
 			WelcomeText.text = "In these modern times, a mysterious island has been discovered where species of fire \n" +
 				"breathing dragons have settled. Before they set fire to everything and establish their \n" +
@@ -250,7 +255,7 @@ public class TutorialScript : MonoBehaviour {
 	{
 		CanCheckZoomController = true;
 		ZoomInOutDialogue.SetActive(true);
-		LeanTween.moveY(ArrowZoomOut,ArrowZoom.transform.position.y - 5, 0.5f).setLoopPingPong();
+		LeanTween.moveY(ArrowZoomOut,ArrowZoomOut.transform.position.y - 5, 0.5f).setLoopPingPong();
 	}
 	public void ShowFireDialogue()
 	{
@@ -269,6 +274,7 @@ public class TutorialScript : MonoBehaviour {
 	{
 		hud.onPauseNo();
 		ShootAgainDialogue.SetActive(false);
+		spawnEnemiesForTutorial();
 	}
 
 	public void OnLevel3WarningPressed()

@@ -80,29 +80,16 @@ public class LeanTween : MonoBehaviour
 	public static LTDescr moveX(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 0, to)); }
 	public static LTDescr moveY(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 1, to)); }
 
-	public static LTDescr move(GameObject gameObject, Vector3 to, float time)
+	static LTDescr vector(GameObject gameObject, float time, Vector3 to, Func<Transform, Vector3> get, Action<Transform, Vector3> set)
 	{
 		Transform t = gameObject.transform;
-		return add(gameObject, time, d => { Vector3 from = t.position; return p => t.position = lerp(from, to, p); });
+		return add(gameObject, time, d => { Vector3 from = get(t); return p => set(t, lerp(from, to, p)); });
 	}
 
-	public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
-	{
-		Transform t = gameObject.transform;
-		return add(gameObject, time, d => { Vector3 from = t.localPosition; return p => t.localPosition = lerp(from, to, p); });
-	}
-
-	public static LTDescr scale(GameObject gameObject, Vector3 to, float time)
-	{
-		Transform t = gameObject.transform;
-		return add(gameObject, time, d => { Vector3 from = t.localScale; return p => t.localScale = lerp(from, to, p); });
-	}
-
-	public static LTDescr rotateLocal(GameObject gameObject, Vector3 to, float time)
-	{
-		Transform t = gameObject.transform;
-		return add(gameObject, time, d => { Vector3 from = t.localEulerAngles; return p => t.localEulerAngles = lerp(from, to, p); });
-	}
+	public static LTDescr move(GameObject gameObject, Vector3 to, float time) { return vector(gameObject, time, to, t => t.position, (t, v) => t.position = v); }
+	public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time) { return vector(gameObject, time, to, t => t.localPosition, (t, v) => t.localPosition = v); }
+	public static LTDescr scale(GameObject gameObject, Vector3 to, float time) { return vector(gameObject, time, to, t => t.localScale, (t, v) => t.localScale = v); }
+	public static LTDescr rotateLocal(GameObject gameObject, Vector3 to, float time) { return vector(gameObject, time, to, t => t.localEulerAngles, (t, v) => t.localEulerAngles = v); }
 
 	public static LTDescr value(GameObject gameObject, Action<float, object> callOnUpdate, float from, float to, float time)
 	{
