@@ -29,8 +29,8 @@ public class LTDescr
 		if (delay > 0f) { delay -= dt; return false; }
 		if (apply == null) apply = begin(this);
 		passed += dt;
-		float cycle = pingPong ? passed % (2f * time) : passed;
-		float p = time <= 0f ? 1f : Math.Min(cycle <= time ? cycle / time : 2f - cycle / time, 1f);
+		float cycle = pingPong ? passed % (2f * time) : Math.Min(passed, time);
+		float p = time <= 0f ? 1f : cycle <= time ? cycle / time : 2f - cycle / time;
 		apply(p);
 		if (pingPong || passed < time) return false;
 		if (onComplete != null) onComplete();
