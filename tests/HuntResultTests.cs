@@ -3,7 +3,7 @@ using Xunit;
 
 public class HuntResultTests : GameTest
 {
-	static LevelWinFail Screen()
+	internal static LevelWinFail Screen()
 	{
 		GameObject root = Scene.Root();
 		LevelWinFail screen = Scene.Add<LevelWinFail>("Result", root.transform);
