@@ -43,7 +43,7 @@ public class Constants {
 	public static int CashReward;
 	public static string Level_Message;
 	public static int Level_XP;
-	public static int Selected_Level = 1;
+	public static int Selected_Level;
 	public static int Special_Selected_Level;
 	public static bool IsSpecialHunt;
 	public static bool CurrentLevelRequiresSniper;

@@ -8,9 +8,9 @@ public class EnemyScript : MonoBehaviour {
 	public ParticleEmitter particles;
 	public float speed = 10f;
 
-	protected float health;
-	protected float stopDistance;
-	protected bool isDead;
+	float health;
+	float stopDistance;
+	bool isDead;
 	bool isAlerted;
 	bool isFiring;
 	Transform target;

@@ -41,7 +41,8 @@ namespace UnityEngine
 			GameObject copy = Clone(source, null, map);
 			foreach (Object o in map.Values)
 			{
-				for (System.Type t = o.GetType(); t != typeof(Component) && o is Component; t = t.BaseType)
+				if (!(o is Component)) continue;
+				for (System.Type t = o.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
 						Object value = f.GetValue(o) as Object;
