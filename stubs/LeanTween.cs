@@ -60,25 +60,27 @@ public class LeanTween : MonoBehaviour
 
 	static Vector3 lerp(Vector3 from, Vector3 to, float p) { return from + (to - from) * p; }
 
-	static Func<LTDescr, Action<float>> axis(Transform t, bool local, int index, float to)
+	// Moves one axis (x or y) of the position, leaving the others to whatever else moves them.
+	static LTDescr axis(GameObject gameObject, float time, bool local, bool isX, float to)
 	{
-		return d =>
+		Transform t = gameObject.transform;
+		return add(gameObject, time, d =>
 		{
-			Vector3 from = local ? t.localPosition : t.position;
+			Vector3 start = local ? t.localPosition : t.position;
+			float from = isX ? start.x : start.y;
 			return p =>
 			{
 				Vector3 v = local ? t.localPosition : t.position;
-				float value = (index == 0 ? from.x : from.y) + ((to - (index == 0 ? from.x : from.y)) * p);
-				if (index == 0) v.x = value; else v.y = value;
+				if (isX) v.x = from + (to - from) * p; else v.y = from + (to - from) * p;
 				if (local) t.localPosition = v; else t.position = v;
 			};
-		};
+		});
 	}
 
-	public static LTDescr moveLocalX(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, true, 0, to)); }
-	public static LTDescr moveLocalY(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, true, 1, to)); }
-	public static LTDescr moveX(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 0, to)); }
-	public static LTDescr moveY(GameObject gameObject, float to, float time) { return add(gameObject, time, axis(gameObject.transform, false, 1, to)); }
+	public static LTDescr moveLocalX(GameObject gameObject, float to, float time) { return axis(gameObject, time, true, true, to); }
+	public static LTDescr moveLocalY(GameObject gameObject, float to, float time) { return axis(gameObject, time, true, false, to); }
+	public static LTDescr moveX(GameObject gameObject, float to, float time) { return axis(gameObject, time, false, true, to); }
+	public static LTDescr moveY(GameObject gameObject, float to, float time) { return axis(gameObject, time, false, false, to); }
 
 	static LTDescr vector(GameObject gameObject, float time, Vector3 to, Func<Transform, Vector3> get, Action<Transform, Vector3> set)
 	{
