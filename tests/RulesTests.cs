@@ -34,7 +34,7 @@ public class RulesTests : GameTest
 	}
 
 	[Fact]
-	public void UpgradeLevelsStopAtTenAndOnlyTheFirstGunStartsUnlocked()
+	public void UpgradeLevelsStopAtTenGrenadeRateGrowsItselfAndOnlyTheFirstGunStartsUnlocked()
 	{
 		for (int i = 0; i < 12; i++) PreferenceManager.upgradeAirGunDamageLevel(1, 1);
 		Assert.Equal(10, PreferenceManager.getAirGunDamageLevel(1));
@@ -44,6 +44,10 @@ public class RulesTests : GameTest
 		Assert.False(PreferenceManager.getIsGunUnLocked(2));
 		PreferenceManager.setIsGunUnLocked(2, true);
 		Assert.True(PreferenceManager.getIsGunUnLocked(2));
+		Constants.currentSelectedGunRate = "AirGunRate1";
+		new PreferenceManager().upgradeGrenadeGunRate(5);
+		Assert.Equal(PreferenceManager.BASE_GRENADE_GUN_RATE + 5, PreferenceManager.getGrenadeGunRate());
+		Assert.Equal(PreferenceManager.BASE_AIR_GUN_RATE_1, PreferenceManager.getAirGunRate1());
 	}
 
 	[Fact]
