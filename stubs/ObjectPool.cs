@@ -1,13 +1,10 @@
-// Stand-in for the object pool plug-in: CreatePool keeps a pool entry for the prefab.
-using System.Collections.Generic;
+// Stand-in for the object pool plug-in: the game creates pools but never spawns from them, so
+// CreatePool keeps nothing.
 using UnityEngine;
 
 public static class ObjectPool
 {
-	static readonly HashSet<Component> pooled = new HashSet<Component>();
-
 	public static void CreatePool<T>(this T prefab) where T : Component
 	{
-		pooled.Add(prefab);
 	}
 }
