@@ -195,7 +195,7 @@ public class LevelCompleteFailScript : MonoBehaviour {
 			
 			
 			// Exactly one medal object stays active, the one for the medal calculated on enable.
-			if((int)MEDAL ==(int)Constants.Medals.BRONZE)
+			if(MEDAL == Constants.Medals.BRONZE)
 			{
 				BrawnsMedal.gameObject.SetActive(true);
 				GoldMedal.gameObject.SetActive(false);

@@ -166,7 +166,7 @@ public class MouseLook : MonoBehaviour
 		mBulletDamage=PreferenceManager.getAirGunDamage(Gun);
 		// Stability is a 0–100 percentage, so 40 gives 5 * (1 - 0.4) = 3 degrees of maximum scope
 		// sway, and 100 gives none.
-		maxStabilityOffset=(5f*(1-((float)PreferenceManager.getAirGunStability(Gun))/100));
+		maxStabilityOffset=(5f*(1-PreferenceManager.getAirGunStability(Gun)/100));
 		CalculateZoomMin(Gun);
 		Debug.Log("Staability====="+maxStabilityOffset);
 		Debug.Log("Bullet Damage::"+mBulletDamage);
