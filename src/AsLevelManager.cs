@@ -7,7 +7,7 @@ public class AsLevelManager {
 	private int totalEnemies =0, currentLevel=0;
 	private float[] currentHealthArray;
 	private int[] enemySpawnId;
-	private int[] individualEnemyCount = new int[8];
+	private int[] individualEnemyCount = new int[TOTAL_ENEMIES];
 	private int spawnIdCounter = 0;
 	
 	/**Ship levels appear on level's that are multiple of 5 and have only one ship in it */

@@ -99,11 +99,10 @@ public class LevelWinFail : MonoBehaviour {
 	{
 		AdManager.ShowAdmonInterstitial();
 		// Hunt counters are cleared before leaving so the next hunt starts from zero.
-		int numDragons = 0;
-		Constants.Total_Dragons = numDragons;
-		Constants.KIll_count_dragons = numDragons;
-		Constants.WingShots = numDragons;
-		Constants.HeadShots = numDragons;
+		Constants.Total_Dragons = 0;
+		Constants.KIll_count_dragons = 0;
+		Constants.WingShots = 0;
+		Constants.HeadShots = 0;
 		
 		if(PreferenceManager.getGameTutorialShowin() == false)
 		{
@@ -119,11 +118,10 @@ public class LevelWinFail : MonoBehaviour {
 	void OnRetry()
 	{
 		AdManager.ShowAdmonInterstitial();
-		int numDragons = 0;
-		Constants.Total_Dragons = numDragons;
-		Constants.KIll_count_dragons = numDragons;
-		Constants.WingShots = numDragons;
-		Constants.HeadShots = numDragons;
+		Constants.Total_Dragons = 0;
+		Constants.KIll_count_dragons = 0;
+		Constants.WingShots = 0;
+		Constants.HeadShots = 0;
 		
 
 		
@@ -135,11 +133,10 @@ public class LevelWinFail : MonoBehaviour {
 	void OnNext()
 	{
 		AdManager.ShowAdmonInterstitial();
-		int numDragons = 0;
-		Constants.Total_Dragons = numDragons;
-		Constants.KIll_count_dragons = numDragons;
-		Constants.WingShots = numDragons;
-		Constants.HeadShots = numDragons;
+		Constants.Total_Dragons = 0;
+		Constants.KIll_count_dragons = 0;
+		Constants.WingShots = 0;
+		Constants.HeadShots = 0;
 		
 		if(PreferenceManager.getGameTutorialShowin() == false)
 		{

@@ -731,7 +731,7 @@ public class PreferenceManager
 	
 	public static int getKillShots()
 	{
-		return PlayerPrefs.GetInt(K_KillShots, 0);
+		return PlayerPrefs.GetInt(K_KillShots, BASE_KillShot);
 	}
 
 	public static  XP_DETAILS getCurrentLevelDetail()

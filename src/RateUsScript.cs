@@ -8,7 +8,7 @@ public class RateUsScript : MonoBehaviour {
     {
 		Application.OpenURL("market://details?id=YOUR_APP_ID");
         PreferenceManager.HasRatedUs = true;
-        PreferenceManager.incrementPlayerCoins(30);
+        PreferenceManager.incrementPlayerCoins(PreferenceManager.RATE_US_COINS);
         // Position 1 is the hidden slot.
         self.MoveToPostion(1, false, 0.0f);
     }
