@@ -100,14 +100,14 @@ public class LevelCompleteFailScript : MonoBehaviour {
 		// With 10 enemies at 6 per kill the limit is 60, so 30 or less gets gold and 48 or less
 		// gets silver. With no enemies both limits are 0.
 		float MaxCompletionTime = Constants.totalEnemies * Constants.TIME_PER_KILL;
-		float GoldMedal = Mathf.Ceil(MaxCompletionTime * 0.50f);
-		float SilverMedal = Mathf.Ceil(MaxCompletionTime * 0.80f);
+		float GoldMedalTime = Mathf.Ceil(MaxCompletionTime * 0.50f);
+		float SilverMedalTime = Mathf.Ceil(MaxCompletionTime * 0.80f);
 		
-		if(levelTime <= GoldMedal)
+		if(levelTime <= GoldMedalTime)
 		{
 			return Constants.Medals.GOLD;
 		}
-		else if(levelTime <= SilverMedal)
+		else if(levelTime <= SilverMedalTime)
 		{	
 			return Constants.Medals.SILVER;
 		}

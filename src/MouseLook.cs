@@ -304,11 +304,11 @@ public class MouseLook : MonoBehaviour
 	
 	void setGunsFiringRate()
 	{
-		float airgunRat=getAirgunRate(CurrentGun);
+		float airgunRate=getAirgunRate(CurrentGun);
 		
-		if(airgunRat<90)
+		if(airgunRate<90)
 		{
-			FIRE_RATE=1-(float)(airgunRat*0.01);
+			FIRE_RATE=1-(float)(airgunRate*0.01);
 		}
 		else{
 			FIRE_RATE=0.1f;
