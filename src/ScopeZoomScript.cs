@@ -13,4 +13,12 @@ public class ScopeZoomScript : MonoBehaviour {
 		look.zoomLevel = Mathf.InverseLerp(lowZRot, topZRot, transform.localRotation.eulerAngles.z);
 		Constants.ZoomControllerPressed = true;
 	}
+
+	void OnSliderPressed() {
+		look.isZoomSlider = true;
+	}
+
+	void OnSliderReleased() {
+		look.isZoomSlider = false;
+	}
 }

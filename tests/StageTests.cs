@@ -58,6 +58,15 @@ public class StageTests : GameTest
 		Assert.Equal(27f, look.camera.fieldOfView, 3);
 		Assert.True(game.hud.zoomScope.activeSelf);
 		Assert.False(game.hud.hudItems.activeSelf);
+		look.scopeSlider.gameObject.SendMessage("OnSliderPressed");
+		Host.Drag(look.drag, new Vector2(60f, 100000f));
+		Host.Run(0.05f);
+		Assert.Equal(1f, look.zoomLevel);
+		Assert.Equal(30f, look.camera.fieldOfView, 3);
+		Assert.Equal(5f, look.transform.localEulerAngles.y, 2);
+		look.scopeSlider.gameObject.SendMessage("OnSliderReleased");
+		Host.Drag(look.drag, new Vector2(60f, 0f));
+		Assert.Equal(7f, look.transform.localEulerAngles.y, 2);
 		look.gameObject.SendMessage("ToggleZoom");
 		Assert.Equal(60f, look.camera.fieldOfView);
 		Assert.True(game.hud.hudItems.activeSelf);
