@@ -541,7 +541,7 @@ public class MouseLook : MonoBehaviour
 	{
         BloodSplat.transform.position = pos;
         BloodSplat.SetActive(true);
-        base.StartCoroutine("disableBloodSplat");
+        StartCoroutine("disableBloodSplat");
 	}
 
     private IEnumerator disableBloodSplat()
